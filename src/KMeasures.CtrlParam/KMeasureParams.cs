@@ -11,10 +11,6 @@ using KI.ProgramEx.ItemUI;
 using KI.ProgramEx.ObjectValue;
 using KI.ProgramEx.Tool;
 using KI.ProgramEx.UI;
-using KI.ProgramEx.REGEDIT;
-using KI.ProgramEx.DataEx.DAccessEx;
-
-using KI.VisionSolution.Task;
 
 namespace KMeasures
 {
@@ -593,7 +589,11 @@ namespace KMeasures
         {
             if (!up) CurrentIndex += 1;
 
-            if (_CurrentIndex < 1 || _CurrentIndex > _Measures.MeasureCount) return false;
+            if (_CurrentIndex < 1 || _CurrentIndex >= _Measures.MeasureCount)
+            {
+                if (!up) CurrentIndex -= 1;
+                return false;
+            }
 
             if (_Measures.ExChangeMeasures(_CurrentIndex))
             {
@@ -663,7 +663,7 @@ namespace KMeasures
             MType type = _Measures.GetMeasureType(indice);
 
             SetParamText(type);
-            if (type > MType.NoneType)
+            if (type > MType.None)
             {
                 if (type < MType.PpDist)
                 {
@@ -838,7 +838,7 @@ namespace KMeasures
 
           if(type == MType.Point)
             {
-                selos2 = new List<string> { "第一点", "最后一点", "最强壮点", "最弱的点"};
+                selos2 = new List<string> { "第一点", "最后一点", "所有点", "最强壮点", "最弱的点"};
                 _Value.add("P1", pars[0]);
                 _Value.add("P2", pars[1]);
 

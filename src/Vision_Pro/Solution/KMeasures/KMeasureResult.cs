@@ -6,7 +6,6 @@ using KI.ProgramEx.General;
 using KI.ProgramEx.Tool;
 using KI.ProgramEx.UI;
 using KI.ProgramEx.ResourceInfo.MsgBox;
-using KI.ProgramEx.SystemFile;
 using KI.ProgramEx.Algorithm;
 
 namespace KMeasures
