@@ -50,6 +50,7 @@ namespace KI.ProgramEx.ItemUI
 
         public KValueItemBox()
         {
+            Font = DefaultFont;
             Controls.Add(TextBoxValue);
             Controls.Add(ComboBoxValue);
             foreach (Button button in new[] { ButtonCalcutator, ButtonJudge, ButtonMove, ButtonRefToolID, ButtonStringEditor, ButtonClearRef, ButtonTransf, ButtonRefValue })
