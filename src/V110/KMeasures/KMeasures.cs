@@ -287,8 +287,7 @@ namespace KMeasures
                 if (m.Type == MType.Point) m.Ok = FindPoint(m);
                 else if (m.Type == MType.Line) m.Ok = FindLine(m);
                 else if (m.Type == MType.Circle) m.Ok = FindCircle(m);
-                else m.Ok = !IsRefNoParam(i) && _Measures[(int)m.Pars[0]].Ok && _Measures[(int)m.Pars[1]].Ok
-                    && Calculate(m, _Measures[(int)m.Pars[0]], _Measures[(int)m.Pars[1]]);
+                else m.Ok = !IsRefNoParam(i) && Calculate(m, _Measures[(int)m.Pars[0]], _Measures[(int)m.Pars[1]]);
                 m.Text = m.Ok ? ResultText(m) : "NG";
                 ok &= m.Ok;
             }
@@ -496,10 +495,12 @@ namespace KMeasures
         }
 
         /// <summary>
-        /// 测量模块：由对象1、对象2 的结果计算
+        /// 测量模块：由对象1、对象2 的结果计算；对象失败时失败
         /// </summary>
         private static bool Calculate(Measure m, Measure o1, Measure o2)
         {
+            if (!o1.Ok || !o2.Ok) return false;
+
             double dx1 = o1.B.X - o1.A.X, dy1 = o1.B.Y - o1.A.Y, dx2 = o2.B.X - o2.A.X, dy2 = o2.B.Y - o2.A.Y;
             double cross = dx1 * dy2 - dy1 * dx2;
             switch (m.Type)
