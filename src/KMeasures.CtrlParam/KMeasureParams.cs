@@ -600,6 +600,8 @@ namespace KMeasures
                 string tname = Convert.ToString(_KDGProcess.Rows[_CurrentIndex].Cells[1].Value);
                 _KDGProcess.Rows[_CurrentIndex].Cells[1].Value = _KDGProcess.Rows[_CurrentIndex - 1].Cells[1].Value;
                 _KDGProcess.Rows[_CurrentIndex - 1].Cells[1].Value = tname;
+                ColorNoRefProcessCell(_CurrentIndex);
+                ColorNoRefProcessCell(_CurrentIndex - 1);
 
                 if (up)
                 {
@@ -612,6 +614,7 @@ namespace KMeasures
                     _KDGProcess.Rows[_CurrentIndex].Cells[1].Selected = true;
                     _KDGProcess.Rows[_CurrentIndex - 1].Cells[1].Selected = false;
                 }
+                _KDGProcess.CurrentCell = _KDGProcess.Rows[_CurrentIndex].Cells[1];
 
                 UpdateParamSetUI(_CurrentIndex);
             }

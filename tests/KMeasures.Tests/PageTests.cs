@@ -127,6 +127,27 @@ namespace KMeasures.Tests
         }
 
         [Fact]
+        public void AfterAMoveTheGridFollowsTheMovedModuleAndRecoloursBothRows()
+        {
+            using (Host host = new Host(null, ("找圆", MType.Circle), ("找点", MType.Point), ("找线", MType.Line), ("点线距", MType.PlDist)))
+            {
+                host.Box(1).ComboBoxValue.SelectedItem = "2-找点";
+                host.Box(2).ComboBoxValue.SelectedItem = "3-找线";
+
+                host.Bar.ButtonUp.PerformClick();
+
+                Assert.Equal(Color.Red, host.Grid.Rows[2].Cells[1].Style.ForeColor);
+                Assert.NotEqual(Color.Red, host.Grid.Rows[3].Cells[1].Style.ForeColor);
+
+                host.Select(2);
+                host.Bar.ButtonUp.PerformClick();
+                host.Bar.ButtonDelete.PerformClick();
+
+                Assert.Equal(new[] { "找圆", "找点", "找线" }, host.Tool.MeasureNames);
+            }
+        }
+
+        [Fact]
         public void MovingTheLastModuleDownIsRefusedAndTheNextEditReachesIt()
         {
             using (Host host = new Host(null, ("找点", MType.Point), ("找线", MType.Line)))
