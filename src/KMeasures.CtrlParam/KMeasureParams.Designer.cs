@@ -101,6 +101,7 @@ namespace KMeasures
             // _KDGProcess
             // 
             this._KDGProcess.AllowUserToAddRows = false;
+            this._KDGProcess.AllowUserToDeleteRows = false;
             this._KDGProcess.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this._KDGProcess.BorderWidth = 0;
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;

@@ -423,6 +423,7 @@ namespace KMeasures
             }
 
             CurrentIndex = _Measures.MeasureNames.Count - 1;
+            if (_CurrentIndex >= 0) _KDGProcess.CurrentCell = _KDGProcess.Rows[_CurrentIndex].Cells[1];
             UpdateParamSetUI(_CurrentIndex);
         }
 

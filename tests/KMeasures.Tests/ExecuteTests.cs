@@ -141,6 +141,12 @@ namespace KMeasures.Tests
                 Assert.False(host.Tool.Execute());
                 Assert.Equal(new[] { "NG", "NG" }, new[] { host.Value(1), host.Value(2) });
                 Assert.False(new KMeasures().Execute());
+
+                KMeasures tool = new KMeasures();
+                tool.AddMeasure("找线", MType.Line);
+                tool.InputImage = Host.Scene();
+
+                Assert.False(tool.Execute());
             }
         }
 

@@ -77,9 +77,27 @@ namespace KMeasures.Tests
         public static void Click(DataGridView grid, string handler, int column, int row)
         {
             grid.CurrentCell = grid.Rows[row].Cells[column];
-            typeof(DataGridView).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+            Raise(grid, handler, new DataGridViewCellEventArgs(column, row));
         }
+
+        /// <summary>
+        /// Clicks a column header with the left button.
+        /// </summary>
+        public static void HeaderClick(DataGridView grid, int column) =>
+            Raise(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+
+        /// <summary>
+        /// Selects a whole row by its header and presses the Delete key.
+        /// </summary>
+        public static void DeleteKey(DataGridView grid, int row)
+        {
+            grid.ClearSelection();
+            grid.Rows[row].Selected = true;
+            Raise(grid, "ProcessDeleteKey", Keys.Delete);
+        }
+
+        private static void Raise(DataGridView grid, string method, object argument) =>
+            typeof(DataGridView).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new[] { argument });
 
         public void Select(int row) => Click(Grid, "OnCellClick", 1, row);
 

@@ -17,6 +17,10 @@ namespace KMeasures.Tests
                 Assert.Equal("40", host.Box(1).TextBoxValue.Text);
                 Assert.Equal("所有", host.Box(5).ComboBoxValue.Text);
                 Assert.True(host.Box(8).Visible);
+
+                host.Bar.ButtonDelete.PerformClick();
+
+                Assert.Equal(new[] { "找点" }, host.Tool.MeasureNames);
             }
         }
 
@@ -103,6 +107,11 @@ namespace KMeasures.Tests
                 Assert.Equal(2, host.Grid.Rows.Count);
                 Assert.Equal(2, host.ResultGrid.Rows.Count);
                 Assert.Equal("长轴长", host.Label(1));
+
+                Host.DeleteKey(host.Grid, 0);
+                Host.DeleteKey(host.ResultGrid, 0);
+
+                Assert.Equal(new[] { 2, 2 }, new[] { host.Grid.Rows.Count, host.ResultGrid.Rows.Count });
             }
         }
 
@@ -189,6 +198,11 @@ namespace KMeasures.Tests
 
                 Assert.Equal(new object[] { false, "", "找点", "(139.50, 100.00)" }, host.ResultGrid.Rows[0].Cells.Cast<System.Windows.Forms.DataGridViewCell>().Select(c => c.Value));
                 Assert.Equal(new object[] { "点点距", "NG" }, new[] { host.ResultGrid.Rows[1].Cells[2].Value, host.ResultGrid.Rows[1].Cells[3].Value });
+
+                Host.HeaderClick(host.ResultGrid, 3);
+                Host.HeaderClick(host.ResultGrid, 3);
+
+                Assert.Equal("找点", host.ResultGrid.Rows[0].Cells[2].Value);
 
                 host.ResultGrid.Rows[0].Cells[1].Value = "edge";
                 Host.Click(host.ResultGrid, "OnCellContentClick", 0, 0);

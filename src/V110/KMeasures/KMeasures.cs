@@ -380,6 +380,7 @@ namespace KMeasures
         private static PointF Unit(PointF start, PointF end, out double length)
         {
             length = Distance(start, end);
+            if (length == 0) return PointF.Empty;
             return new PointF((float)((end.X - start.X) / length), (float)((end.Y - start.Y) / length));
         }
 

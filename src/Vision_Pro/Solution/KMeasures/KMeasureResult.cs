@@ -206,6 +206,7 @@ namespace KMeasures
             column.Width = width;
             column.HeaderText = titleName;
             column.ReadOnly = IsReadyOnly;
+            column.SortMode = DataGridViewColumnSortMode.Programmatic;
             column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             datagridview.Columns.Add(column);
         }
@@ -330,6 +331,7 @@ namespace KMeasures
             // 
             this._KDGResult.AllowDrop = true;
             this._KDGResult.AllowUserToAddRows = false;
+            this._KDGResult.AllowUserToDeleteRows = false;
             this._KDGResult.BorderStyle = BorderStyle.None;
             this._KDGResult.BorderWidth = 1;
             dataGridViewCellStyle1.Alignment = DataGridViewContentAlignment.MiddleCenter;
