@@ -23,7 +23,7 @@ namespace KMeasures
         private KDValues _Value = null;
         private bool _UpdateUIFlag = false;
         private Color _NoneColor = Color.Red;
-        private Color _NoChekedColor = Color.Yellow;
+        private Color _NoCheckedColor = Color.Yellow;
         private string _CurrentProc = "";
         private int _CurrentIndex = -1;
         private int _ProcIndex = -1;
@@ -718,7 +718,7 @@ namespace KMeasures
 
             items = "_KVBParam" + (index + 1).ToString();
 
-            KValueItemExBox krp = (KValueItemExBox)this.Controls.Find(items, true)[0];
+            KValueItemExBox kvb = (KValueItemExBox)this.Controls.Find(items, true)[0];
 
             MType type = _Measures.GetMeasureType(_CurrentIndex);
 
@@ -727,7 +727,7 @@ namespace KMeasures
                 ((index == 4 || index == 5) && (type == MType.Line || type == MType.Circle))
                 )//Combobox text
             {
-                result = krp.ComboBoxValue.Text;
+                result = kvb.ComboBoxValue.Text;
 
                 if (index < 2)
                 {
@@ -750,12 +750,12 @@ namespace KMeasures
             }
             else if (type < MType.PpDist)
             {
-                result = krp.TextBoxValue.Text;
+                result = kvb.TextBoxValue.Text;
                 double.TryParse(result, out par);
             }
             else if (type >= MType.PpDist && index < 2)
             {
-                result = krp.ComboBoxValue.Text;
+                result = kvb.ComboBoxValue.Text;
 
                 if (result.IndexOf("无") > -1) par = -1;
                 else
@@ -766,7 +766,7 @@ namespace KMeasures
                 }
             }
 
-            _Measures.ModifyParamter(_CurrentIndex, index ,par);
+            _Measures.ModifyParameter(_CurrentIndex, index ,par);
         }
 
         private void AdjustParamScope(MType type)
@@ -890,11 +890,11 @@ namespace KMeasures
             string select = "无";
             _Value.clear();
 
-            GenStringArry(refindice1, names1, par, ref select, ref refstrs1);
+            GenStringArray(refindice1, names1, par, ref select, ref refstrs1);
             _Value.add(par1, select, refstrs1);
 
             index = (int)pars[1];
-            GenStringArry(refindice2, names2, index, ref select, ref refstrs1);
+            GenStringArray(refindice2, names2, index, ref select, ref refstrs1);
             _Value.add(par2, select, refstrs1);
 
             return true;
@@ -908,7 +908,7 @@ namespace KMeasures
         /// <param name="index">定位索引</param>
         /// <param name="select">定位到字符串</param>
         /// <param name="result">产生字符列表</param>
-        private void GenStringArry(List<int> indices, List<string> names, int index, ref string select, ref List<string> result)
+        private void GenStringArray(List<int> indices, List<string> names, int index, ref string select, ref List<string> result)
         {
             result.Clear();
             result.Add("无");

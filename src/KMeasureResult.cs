@@ -130,7 +130,7 @@ namespace KMeasures
                     _Measures.CheckOutputResult(rowIndex, username, check);
                 }
                 // 更新选中状态
-                CheckSelectVlaue(rowIndex, check);
+                CheckSelectValue(rowIndex, check);
             }
         }
 
@@ -177,10 +177,10 @@ namespace KMeasures
 
         private void InitCtrlColor()
         {
-            Color settriplaneColor = KAlgorithm.General.GetOffsetColor(this.BackColor, 20, true);
+            Color backColor = KAlgorithm.General.GetOffsetColor(this.BackColor, 20, true);
             Color fontColor = KAlgorithm.Convert.InvertColour(this.BackColor);
-            _KDGResult.BackgroundColor = settriplaneColor;
-            _KRPProc.SetBackForeColor(settriplaneColor, fontColor);
+            _KDGResult.BackgroundColor = backColor;
+            _KRPProc.SetBackForeColor(backColor, fontColor);
         }
 
         private void InitDataGridView()
@@ -192,20 +192,20 @@ namespace KMeasures
         private void DataViewGridAddRow(string name)
         {
             _KDGResult.Rows.Add();
-            int rowSum = _KDGResult.Rows.Count - 1;
+            int index = _KDGResult.Rows.Count - 1;
             DataGridViewRow row = new DataGridViewRow();
-            _KDGResult.Rows[rowSum].Cells[0].Value = true;
-            _KDGResult.Rows[rowSum].Cells[1].Value = name;
+            _KDGResult.Rows[index].Cells[0].Value = true;
+            _KDGResult.Rows[index].Cells[1].Value = name;
             _KDGResult.RowsDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
         }
 
-        private void AddColumnText(KDataGridView datagridview, string titleName, int width, bool IsReadyOnly = true)
+        private void AddColumnText(KDataGridView datagridview, string titleName, int width, bool isReadOnly = true)
         {
             DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
             column.Name = titleName;
             column.Width = width;
             column.HeaderText = titleName;
-            column.ReadOnly = IsReadyOnly;
+            column.ReadOnly = isReadOnly;
             column.SortMode = DataGridViewColumnSortMode.Programmatic;
             column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             datagridview.Columns.Add(column);
@@ -241,11 +241,11 @@ namespace KMeasures
             for (int i = 0; i < num; i++)
             {
                 _Measures.GetMeasureInfo(i, out check, out username, out type, out value);
-                DataViewGrideAddRow(i, check, username, type, value);
+                DataViewGridAddRow(i, check, username, type, value);
             }
         }
 
-        private void DataViewGrideAddRow(int index, bool check, string name, MType type, string value)
+        private void DataViewGridAddRow(int index, bool check, string name, MType type, string value)
         {
             _KDGResult.Rows.Add();
             DataGridViewRow row = new DataGridViewRow();
@@ -264,7 +264,7 @@ namespace KMeasures
             }
         }
 
-        private void CheckSelectVlaue(int index, bool check = true)
+        private void CheckSelectValue(int index, bool check = true)
         {
             if (index >= 0 && index < _KDGResult.Rows.Count)
             {

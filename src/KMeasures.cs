@@ -164,7 +164,7 @@ namespace KMeasures
             return InRange(index) ? _Measures[index].Type : MType.None;
         }
 
-        public void ModifyParamter(int index, int paramIndex, double value)
+        public void ModifyParameter(int index, int paramIndex, double value)
         {
             _Measures[index].Pars[paramIndex] = value;
         }

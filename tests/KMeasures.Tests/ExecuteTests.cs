@@ -14,8 +14,8 @@ namespace KMeasures.Tests
 
         private static void Refer(Host host, int index, int object1, int object2)
         {
-            host.Tool.ModifyParamter(index, 0, object1);
-            host.Tool.ModifyParamter(index, 1, object2);
+            host.Tool.ModifyParameter(index, 0, object1);
+            host.Tool.ModifyParameter(index, 1, object2);
         }
 
         [Fact]
@@ -106,18 +106,18 @@ namespace KMeasures.Tests
             using (Host host = new Host(image, ("找点", MType.Point)))
             {
                 host.Tool.SetMeasureROI(0, new PointF(10, 10), new PointF(250, 10));
-                host.Tool.ModifyParamter(0, 0, 0);
-                host.Tool.ModifyParamter(0, 1, 10);
+                host.Tool.ModifyParameter(0, 0, 0);
+                host.Tool.ModifyParameter(0, 1, 10);
                 (int polarity, int select, double x)[] cases = { (2, 0, 49.5), (2, 1, 199.5), (2, 2, 49.5), (2, 3, 149.5), (2, 4, 99.5), (0, 0, 149.5), (1, 3, 199.5) };
                 foreach ((int polarity, int select, double x) in cases)
                 {
-                    host.Tool.ModifyParamter(0, 2, polarity);
-                    host.Tool.ModifyParamter(0, 3, select);
+                    host.Tool.ModifyParameter(0, 2, polarity);
+                    host.Tool.ModifyParameter(0, 3, select);
                     Assert.True(host.Tool.Execute());
                     Near(new[] { x, 10 }, host.Numbers(0));
                 }
 
-                host.Tool.ModifyParamter(0, 1, 95);
+                host.Tool.ModifyParameter(0, 1, 95);
                 Assert.False(host.Tool.Execute());
                 Assert.Equal("NG", host.Value(0));
             }
@@ -136,7 +136,7 @@ namespace KMeasures.Tests
                 Assert.NotEqual("NG", host.Value(2));
                 Assert.Equal("NG", host.Value(3));
 
-                host.Tool.ModifyParamter(1, 7, 0.6);
+                host.Tool.ModifyParameter(1, 7, 0.6);
 
                 Assert.False(host.Tool.Execute());
                 Assert.Equal(new[] { "NG", "NG" }, new[] { host.Value(1), host.Value(2) });
