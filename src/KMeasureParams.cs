@@ -178,7 +178,6 @@ namespace KMeasures
                     if (_KDGProcess.CurrentCell.ColumnIndex == 1)
                     {
                         int index = _KDGProcess.CurrentCell.RowIndex;
-                        string pn = _KDGProcess.Rows[index].Cells[1].Value.ToString();
                         if (index < 0) return;
                         _CmsExecute.Show(MousePosition.X, MousePosition.Y);
                     }
@@ -239,7 +238,6 @@ namespace KMeasures
             else if (_KDGProcess.CurrentCell.ColumnIndex == 1)
             {
                 int index = _KDGProcess.CurrentCell.RowIndex;
-                string pn = _KDGProcess.Rows[index].Cells[1].Value.ToString();
                 if (index >= 0)
                 {
                     CurrentIndex = index;
@@ -434,10 +432,9 @@ namespace KMeasures
         private void ShowParamCtrl(int count = 0)
         {
             string items; 
-            bool show = true;
             for (int i = 1; i < 9; i++)
             {
-                if (i <= count) show = true; else show = false;
+                bool show = i <= count;
                 items = "_LbParam" + i.ToString();
                 ((Label)this.Controls.Find(items, true)[0]).Visible = show;
                 items = "_KVBParam" + i.ToString();
@@ -545,7 +542,6 @@ namespace KMeasures
             int index = _KDGProcess.Rows.Count - 1;
             bool enable = true;
 
-            DataGridViewRow row1 = new DataGridViewRow();
             _KDGProcess.Rows[index].Cells[0].Value = enable;
             _KDGProcess.Rows[index].Cells[1].Value = name;
             DataGridViewCell cell = _KDGProcess.Rows[index].Cells[1];
@@ -816,7 +812,7 @@ namespace KMeasures
         /// </summary>
         private void ColorNoRefProcessCell(int indice)
         {
-            DataGridViewCell setCell = ((DataGridView)_KDGProcess).Rows[indice].Cells[1];
+            DataGridViewCell setCell = _KDGProcess.Rows[indice].Cells[1];
             if (_Measures.IsRefNoParam(indice))
             {
                 setCell.Style.ForeColor = _NoneColor;

@@ -102,7 +102,7 @@ namespace KMeasures
             if (rowIndex < 0) return;
             if (e.ColumnIndex == 1)
             {
-                if (rowIndex < 0 | rowIndex >= _KDGResult.Rows.Count) return;
+                if (rowIndex < 0 || rowIndex >= _KDGResult.Rows.Count) return;
                 string username = _KDGResult.Rows[rowIndex].Cells[1].Value.ToString();
                 _Measures.ModifyOutputResultUsername(rowIndex, username);
             }
@@ -115,18 +115,16 @@ namespace KMeasures
             // CheckBox
             if (e.ColumnIndex == 0)
             {
-                if (rowIndex < 0 | rowIndex >= _KDGResult.Rows.Count) return;
+                if (rowIndex < 0 || rowIndex >= _KDGResult.Rows.Count) return;
                 string username = _KDGResult.Rows[rowIndex].Cells[1].Value.ToString();
-                bool check = _Measures.OutputResults[rowIndex];
-                check = !check;
-                if (username == "" & check)
+                bool check = !_Measures.OutputResults[rowIndex];
+                if (username == "" && check)
                 {
                     check = false;
                     KMessageBox.Show("请先添加参数名", KMsgType.Error, MessageBoxButtons.OK);
                 }
                 else
                 {
-                    string respath = _KDGResult.Rows[rowIndex].Cells[0].Value.ToString();
                     _Measures.CheckOutputResult(rowIndex, username, check);
                 }
                 // 更新选中状态
@@ -149,9 +147,7 @@ namespace KMeasures
 
         private void ButtonSetting_Click(object sender, EventArgs e)
         {
-            bool flag = false;
-            if (!CheckedAll()) flag = true;
-            CheckAll(flag);
+            CheckAll(!CheckedAll());
         }
         #endregion
 
@@ -193,7 +189,6 @@ namespace KMeasures
         {
             _KDGResult.Rows.Add();
             int index = _KDGResult.Rows.Count - 1;
-            DataGridViewRow row = new DataGridViewRow();
             _KDGResult.Rows[index].Cells[0].Value = true;
             _KDGResult.Rows[index].Cells[1].Value = name;
             _KDGResult.RowsDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -248,7 +243,6 @@ namespace KMeasures
         private void DataViewGridAddRow(int index, bool check, string name, MType type, string value)
         {
             _KDGResult.Rows.Add();
-            DataGridViewRow row = new DataGridViewRow();
             _KDGResult.Rows[index].Cells[0].Value = check;
             _KDGResult.Rows[index].Cells[1].Value = name;
             _KDGResult.Rows[index].Cells[2].Value = _MTypeName[type];
