@@ -43,7 +43,7 @@ namespace KMeasures
             this._TsmMeasure = new System.Windows.Forms.ToolStripMenuItem();
             this._TsmPpDist = new System.Windows.Forms.ToolStripMenuItem();
             this._TsmPlDist = new System.Windows.Forms.ToolStripMenuItem();
-            this._TsmllDist = new System.Windows.Forms.ToolStripMenuItem();
+            this._TsmLlDist = new System.Windows.Forms.ToolStripMenuItem();
             this._TsmIntersection = new System.Windows.Forms.ToolStripMenuItem();
             this._TsmInterAngle = new System.Windows.Forms.ToolStripMenuItem();
             this._KRPProc = new KI.ProgramEx.UI.KRoundPanel(this.components);
@@ -194,7 +194,7 @@ namespace KMeasures
             this._TsmMeasure.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this._TsmPpDist,
             this._TsmPlDist,
-            this._TsmllDist,
+            this._TsmLlDist,
             this._TsmIntersection,
             this._TsmInterAngle,
             this._TsmFootPoint});
@@ -216,12 +216,12 @@ namespace KMeasures
             this._TsmPlDist.Text = "点线距";
             this._TsmPlDist.Click += new System.EventHandler(this.Tsm_Click);
             // 
-            // _TsmllDist
+            // _TsmLlDist
             // 
-            this._TsmllDist.Name = "_TsmllDist";
-            this._TsmllDist.Size = new System.Drawing.Size(224, 26);
-            this._TsmllDist.Text = "线线距";
-            this._TsmllDist.Click += new System.EventHandler(this.Tsm_Click);
+            this._TsmLlDist.Name = "_TsmLlDist";
+            this._TsmLlDist.Size = new System.Drawing.Size(224, 26);
+            this._TsmLlDist.Text = "线线距";
+            this._TsmLlDist.Click += new System.EventHandler(this.Tsm_Click);
             // 
             // _TsmIntersection
             // 
@@ -672,7 +672,7 @@ namespace KMeasures
         private System.Windows.Forms.ToolStripMenuItem _TsmFindCircle;
         private System.Windows.Forms.ToolStripMenuItem _TsmPpDist;
         private System.Windows.Forms.ToolStripMenuItem _TsmPlDist;
-        private System.Windows.Forms.ToolStripMenuItem _TsmllDist;
+        private System.Windows.Forms.ToolStripMenuItem _TsmLlDist;
         private System.Windows.Forms.ToolStripMenuItem _TsmIntersection;
         private System.Windows.Forms.ToolStripMenuItem _TsmInterAngle;
         private System.Windows.Forms.ToolStripMenuItem _TsmFootPoint;
