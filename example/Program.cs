@@ -14,7 +14,8 @@ namespace KMeasures.Example
         [STAThread]
         public static void Main(string[] args)
         {
-            Bitmap image = new Bitmap(Image.FromFile(args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.png")));
+            Bitmap image;
+            using (Image file = Image.FromFile(args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.png"))) image = new Bitmap(file);
             KParameterForm form = new KParameterForm { Text = "KMeasures", ClientSize = new Size(1290, 800) };
             KMeasureParams page = new KMeasureParams { Location = new Point(0, 0) };
             KMeasureResult result = new KMeasureResult { Location = new Point(640, 360) };
